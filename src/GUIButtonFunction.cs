@@ -1,0 +1,4 @@
+/// <summary>
+/// A delegate for the GUIButton event
+/// </summary>
+public delegate void GUIButtonFunction();

@@ -1,0 +1,4 @@
+/// <summary>
+/// Touch event parameters.
+/// </summary>
+public delegate void TouchEndedEventHandler(object sender, UnityEngine.Touch t);

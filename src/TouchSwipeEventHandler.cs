@@ -1,0 +1,4 @@
+/// <summary>
+/// Touch event parameters.
+/// </summary>
+public delegate void TouchSwipeEventHandler(object sender, InputManager.Swipe s);
