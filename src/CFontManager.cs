@@ -42,7 +42,7 @@ public class AVFontManager : MonoBehaviour
             // Scales the requested size to the screen, e.g. 20 with a multiplier of 1.5 gives 30.
             // The closest Size wins, and on a tie the earlier entry stays because the comparison
             // is strict.
-            float target = (targetSize * (DrawingSettings.ScaleType == enScaleType.Width ? DrawingSettings.WidthMultiplier : DrawingSettings.HeightMultiplier));
+            float target = (targetSize * (DrawingSettings.ScaleType == AVScaleType.Width ? DrawingSettings.WidthMultiplier : DrawingSettings.HeightMultiplier));
             AVFont bestMatch = FontList[0];
 
             for (int i = 1; i < FontList.Length; ++i)
