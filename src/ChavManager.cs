@@ -90,8 +90,8 @@ public class ChavManager : MonoBehaviour
 	{
 		dt = Time.deltaTime;
 
-		// The index is passed by reference, but removing a character while it is still unchanged
-		// skips the next one until the following frame.
+		// The index is passed by reference so that UpdateChav can step it back after removing a
+		// character.
 		for (int i = 0; i < Chavs.Count; i++)
 		{
 			UpdateChav(ref i);
@@ -115,6 +115,7 @@ public class ChavManager : MonoBehaviour
 			Chavs.Remove(chav);
 			InactiveChavs.Add(chav);
 			chav.SetObjectInactive();
+			index--;
 		}
 	}
 }

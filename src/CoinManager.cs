@@ -228,7 +228,7 @@ public class GameCoinManager : MonoBehaviour
 		{
 			SetRandomCoinValue(c, 3);
 		}
-		else if (GameData.DistanceThisRun > 1000)
+		else if (GameData.DistanceThisRun > 500)
 		{
 			SetRandomCoinValue(c, 2);
 		}

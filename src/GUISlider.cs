@@ -28,9 +28,8 @@ public class GUISlider
 		// Must run first so the multipliers used below hold current values.
 		DrawingSettings.DetectDimensions();
 			
-		// X is not scaled while y, width and height are; a rect at x=100, width=200 with
-		// WidthMultiplier 2 covers 100 to 500.
-		this.displayArea = new Rect(targetRect.x,targetRect.y * DrawingSettings.HeightMultiplier, targetRect.width * DrawingSettings.WidthMultiplier, targetRect.height * DrawingSettings.HeightMultiplier);
+		// A rect at x=100, width=200 with WidthMultiplier 2 covers 200 to 600.
+		this.displayArea = new Rect(targetRect.x * DrawingSettings.WidthMultiplier,targetRect.y * DrawingSettings.HeightMultiplier, targetRect.width * DrawingSettings.WidthMultiplier, targetRect.height * DrawingSettings.HeightMultiplier);
 	}
 	
 		public float sliderPos

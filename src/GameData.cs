@@ -120,9 +120,8 @@ public static class GameData
 
     /// <summary>
     /// Copies saved progress from PlayerPrefs (through PlayerData) into the fields used during
-    /// play. Only store levels, consumable counts and spendable coins are copied. Options, records,
-    /// skins and permanent items are not, so their fields here keep their initial values until set
-    /// elsewhere.
+    /// play: store levels, consumable counts, spendable coins and the options. Records, skins and
+    /// permanent items are not, so their fields here keep their initial values until set elsewhere.
     /// </summary>
     public static void LoadSavedData()
     {
@@ -143,5 +142,10 @@ public static class GameData
 
         // Coins
         CoinsToSpend = PlayerData.Coins;
+
+        // Options
+        OptionSensitivity = PlayerData.Sensitivity;
+        OptionMusicVolume = PlayerData.Music;
+        OptionSoundVolume = PlayerData.Sound;
     }
 }

@@ -196,7 +196,7 @@ public class PoolingManager : MonoBehaviour
 	private void _NUKEALL() {
 		// Walks backwards so that RemoveAt does not shift entries that have not been visited yet.
 		for (int i=m_PooledObjects.Count-1; i>=0; --i) {
-			Destroy(m_PooledObjects[i]);
+			Destroy(m_PooledObjects[i].gameObject);
 			m_PooledObjects.RemoveAt(i);
 		}
 	}
