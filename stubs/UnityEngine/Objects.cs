@@ -201,6 +201,9 @@ namespace UnityEngine
 			}
 		}
 
+		public int childCount { get { return children.Count; } }
+		public Transform GetChild(int index) { return children[index]; }
+
 		public void LookAt(Transform target) { LookAt(target.position); }
 
 		public void LookAt(Vector3 worldPosition)
