@@ -24,6 +24,7 @@ public abstract class EngineTest
 		EngineHost.Reset();
 		EngineHost.resourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
 		QualitySettings.SetQualityLevel(1);
+		DrawingSettings.ScaleType = AVScaleType.Width;
 		SetScreen(640, 960);
 		UnityEngine.Random.seed = 7;
 	}
