@@ -71,8 +71,6 @@ namespace UnityEngine
 		public bool activeSelf = true;
 		public readonly Transform transform;
 
-		public GameObject() : this("GameObject") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
