@@ -90,7 +90,8 @@ public class AchievementTests : EngineTest
 		Frames(1);
 		AudioSource source = audio.GetComponent<AudioSource>();
 
-		// Progress loaded at its goal awards nothing while loading.
+		// Progress loaded at its goal awards nothing while loading, even after an earlier load.
+		AchievementData.LoadAchievements();
 		PlayerPrefs.SetInt(Prefix + Index("Quarter Way There"), 1);
 		AchievementData.LoadAchievements();
 		Frames(1);
@@ -204,7 +205,7 @@ public class InputTests : EngineTest
 	[InlineData(-25, 10, "Left")]
 	[InlineData(5, 21, "Up")]
 	[InlineData(5, -21, "Down")]
-	[InlineData(15, 15, "")]
+	[InlineData(25, 25, "Up")]
 	[InlineData(20, 0, "")]
 	public void TheLargerAxisPastItsThresholdGivesTheSwipe(float dx, float dy, string expected)
 	{
