@@ -73,7 +73,7 @@ namespace UnityEngine
 		/// <summary>The level whose load last completed.</summary>
 		public static string loadedLevel;
 		/// <summary>How much of a level load each frame completes.</summary>
-		public static float levelLoadPerFrame = 0.01f;
+		const float LevelLoadPerFrame = 0.01f;
 		/// <summary>What the last frame drew.</summary>
 		public static readonly List<GUIDraw> drawn = new List<GUIDraw>();
 		/// <summary>Every line logged.</summary>
@@ -127,6 +127,11 @@ namespace UnityEngine
 						if (mb.enabled && mb) yield return mb;
 		}
 
+		static void SendToStarted(string message)
+		{
+			foreach (MonoBehaviour mb in Running()) if (mb.started) SendMessage(mb, message);
+		}
+
 		static void RunCoroutines(bool atEndOfFrame)
 		{
 			foreach (Coroutine co in coroutines.ToArray()) co.Resume(atEndOfFrame);
@@ -147,7 +152,7 @@ namespace UnityEngine
 
 			if (loading != null)
 			{
-				loading.progress = Math.Min(1f, loading.progress + levelLoadPerFrame);
+				loading.progress = Math.Min(1f, loading.progress + LevelLoadPerFrame);
 				if (loading.progress >= 1f)
 				{
 					foreach (GameObject go in scene.ToArray()) Object.Destroy(go);
@@ -163,11 +168,11 @@ namespace UnityEngine
 					mb.started = true;
 					SendMessage(mb, "Start");
 				}
-			foreach (MonoBehaviour mb in Running()) if (mb && mb.started) SendMessage(mb, "Update");
+			SendToStarted("Update");
 			RunCoroutines(false);
-			foreach (MonoBehaviour mb in Running()) if (mb && mb.started) SendMessage(mb, "LateUpdate");
+			SendToStarted("LateUpdate");
 			drawn.Clear();
-			foreach (MonoBehaviour mb in Running()) if (mb && mb.started) SendMessage(mb, "OnGUI");
+			SendToStarted("OnGUI");
 			RunCoroutines(true);
 			Array.Copy(Input.mouseButtonsHeld, Input.mouseButtonsHeldLastFrame, 3);
 		}

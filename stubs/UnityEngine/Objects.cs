@@ -182,11 +182,7 @@ namespace UnityEngine
 		public Quaternion rotation { get; set; } = Quaternion.identity;
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		public Transform parent
 		{
