@@ -128,6 +128,8 @@ public class GUITouchScroll : MonoBehaviour
         if (GameData.GameState == GameState.MenuStore)
         {
             m_IsTouching = false;
+            // A touch that scrolled the list is not a press of the row under it.
+            moving = m_AmountMoved > DeadZone;
             m_AmountMoved = 0;
         }
 
@@ -336,7 +338,7 @@ public class GUITouchScroll : MonoBehaviour
                 bool clicked = m_Buttons[i].HasClicked(rowPos);
 				
 				//test for click
-				if(clicked)
+				if(clicked && !moving)
 					m_Buttons[i].Press();
 			}
 			

@@ -33,10 +33,13 @@ public class MenuScreenManager
 	/// </summary>	
 	public void DestroyScreen()
 	{
-		// Popping the last screen leaves the stack empty, and the Peek below then throws.
+		// The screen uncovered, if any, is made active again.
 		MenuScreen screen = m_MenuStack.Pop();
 		screen.OnPop();
-		m_MenuStack.Peek().OnActive();
+		if (m_MenuStack.Count > 0)
+		{
+			m_MenuStack.Peek().OnActive();
+		}
 	}
 	
 	/// <summary>

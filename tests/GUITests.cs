@@ -164,8 +164,9 @@ public class MenuScreenTests : EngineTest
 		manager.OnDraw();
 		manager.DestroyScreen();
 		manager.OnUpdate();
+		manager.DestroyScreen();
 
-		Assert.Equal(new[] { "main.push", "main.resign", "store.push", "store.update", "store.draw", "store.pop", "main.active", "main.update" }, log);
+		Assert.Equal(new[] { "main.push", "main.resign", "store.push", "store.update", "store.draw", "store.pop", "main.active", "main.update", "main.pop" }, log);
 		GUIDraw fade = EngineHost.drawn.Single();
 		Assert.Same(DrawingSettings.FadeTexture, fade.Image);
 		Assert.Equal(new Rect(0, 0, 640, 960), fade.Rect);
@@ -244,6 +245,15 @@ public class StoreListTests : EngineTest
 		Click(300, 60);
 		Click(300, 180);
 		Click(300, 290);
+		Assert.Equal(new[] { "Sprint", "Row 2" }, m_Pressed);
+
+		// A drag lifted over the row it started on scrolls and presses nothing.
+		Input.mousePosition = new Vector3(300, 960 - 60, 0);
+		Input.mouseButtonsHeld[0] = true;
+		Touch(TouchPhase.Began, 0);
+		Touch(TouchPhase.Moved, -2);
+		Input.mouseButtonsHeld[0] = false;
+		Touch(TouchPhase.Ended, 0);
 		Assert.Equal(new[] { "Sprint", "Row 2" }, m_Pressed);
 	}
 

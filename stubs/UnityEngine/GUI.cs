@@ -1,6 +1,6 @@
 // Stand-in of the engine (UnityEngine), not the engine itself: the immediate-mode GUI. Nothing is
 // rendered; what a frame draws is recorded in EngineHost.drawn for the host to read, and a button
-// is pressed by the frame's mouse click.
+// is pressed when the mouse button is released over it.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -80,11 +80,11 @@ namespace UnityEngine
 		public static void Label(Rect position, string text) { Record("Label", position, null, text); }
 		public static void Box(Rect position, string text) { Record("Box", position, null, text); }
 
-		/// <summary>True when this frame's click falls inside the button on the screen.</summary>
+		/// <summary>True when the mouse button is released this frame inside the button on the screen.</summary>
 		public static bool Button(Rect position, string text)
 		{
 			Rect onScreen = Record("Button", position, null, text);
-			return Input.GetMouseButtonDown(0) && onScreen.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+			return !Input.GetMouseButton(0) && Input.mouseButtonsHeldLastFrame[0] && onScreen.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
 		}
 
 		static void Push(float x, float y)
