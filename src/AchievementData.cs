@@ -40,7 +40,7 @@ public class AchievementData {
         new Achievement() { Title = "Mega Runner", Description = "Run 10,000 meters", GCID = "megarunner"},
         new Achievement() { Title = "Lotto Winner", Description = "Collect 5,000 coins", GCID = "lottowinner"},
         new Achievement() { Title = "Getting Ridiculous", Description = "Score 2,500,000 points", GCID = "gettingridiculous"},
-        new Achievement() { Title = "Ridiculous", Description = "Score 5,000,000 points", GCID = "babysteps"},
+        new Achievement() { Title = "Ridiculous", Description = "Score 5,000,000 points", GCID = "ridiculous"},
         new Achievement() { Title = "AAAAND It's Gone", Description = "1m points without powerups", GCID = "aaaanditsgone"},
         new Achievement() { Title = "Beat That Chuck Norris!", Description = "Score 10,000,000 points", GCID = "beatthatchucknorris"}
 

@@ -26,8 +26,8 @@ public class AVFontManager : MonoBehaviour
 
     public AVFont[] FontList;
 
-    public static Color color_AngryGranRunScoreYellow = new Color(255, 204, 0, 255);
-    public static Color color_AngryGranRunBuyCoinsYellow = new Color(255, 204, 0, 255);
+    public static Color color_AngryGranRunScoreYellow = new Color(1f, 0.8f, 0f, 1f);
+    public static Color color_AngryGranRunBuyCoinsYellow = new Color(1f, 0.8f, 0f, 1f);
 
     private void Awake()
     {

@@ -38,10 +38,10 @@ public class CarSceneryObjectManager : MonoBehaviour
 			switch(cell.CellDirection)
 			{
 				case enCellDir.North:
-					m_CarMeshes[i].Mesh.transform.rotation = Quaternion.Euler(0,270,0);
+					m_CarMeshes[i].Mesh.transform.rotation = Quaternion.Euler(0,90f,0);
 				break;
 				case enCellDir.South: 
-					m_CarMeshes[i].Mesh.transform.rotation = Quaternion.Euler(0,90f,0);
+					m_CarMeshes[i].Mesh.transform.rotation = Quaternion.Euler(0,270,0);
 				break;
 				case enCellDir.East: 
 					m_CarMeshes[i].Mesh.transform.rotation = Quaternion.Euler(0,0,0);

@@ -235,6 +235,27 @@ public class SceneryCarTests : EngineTest
 		Object.Destroy(manager.gameObject);
 		Assert.All(cars, c => Assert.False(c.activeSelf));
 	}
+
+	[Theory]
+	[InlineData(enCellDir.North)]
+	[InlineData(enCellDir.South)]
+	[InlineData(enCellDir.West)]
+	public void CarsFaceTheWayTheyDrive(enCellDir direction)
+	{
+		Add<PoolingManager>();
+		CarSceneryObjectManager manager = Add<CarSceneryObjectManager>();
+		manager.CarMeshPrefab = new GameObject("car");
+		manager.OnConstruct(1, new stCell { CellDirection = direction });
+		Transform car = PoolChildren()[0].transform;
+
+		EngineHost.Frame(0.5f);
+		manager.OnUpdate();
+		Vector3 start = car.position;
+		manager.OnUpdate();
+		Vector3 moved = car.position - start;
+		Vector3 facing = car.rotation * Vector3.forward;
+		Assert.Equal(1f, (moved.x * facing.x + moved.z * facing.z) / moved.magnitude, 3);
+	}
 }
 
 public class CameraAndWorldTests : EngineTest
