@@ -209,30 +209,36 @@ public class ChavTests : EngineTest
 
 public class SceneryCarTests : EngineTest
 {
+	readonly CarSceneryObjectManager m_Manager;
+
+	public SceneryCarTests()
+	{
+		Add<PoolingManager>();
+		m_Manager = Add<CarSceneryObjectManager>();
+		m_Manager.CarMeshPrefab = new GameObject("car");
+	}
+
 	[Fact]
 	public void CarsAreSpreadAlongTheCellMoveAcrossItInALoopAndAreRecycled()
 	{
-		Add<PoolingManager>();
-		CarSceneryObjectManager manager = Add<CarSceneryObjectManager>();
-		manager.CarMeshPrefab = new GameObject("car");
 		stCell cell = new stCell { CellPosition = new Vector3(0, 0, 30), CellDirection = enCellDir.East };
 
-		manager.OnConstruct(3, cell);
+		m_Manager.OnConstruct(3, cell);
 		GameObject[] cars = PoolChildren();
 		Assert.Equal(3, cars.Length);
 
 		EngineHost.Frame(0.5f);
-		manager.OnUpdate();
+		m_Manager.OnUpdate();
 		Assert.Equal(new[] { 27.9f, 29.9f, 31.9f }, cars.Select(c => (float)System.Math.Round(c.transform.position.z, 3)));
 		Assert.All(cars, c => Assert.Equal(0f, c.transform.eulerAngles.y, 3));
 
 		// Past the end of the cell a car is drawn once more, then starts again.
-		for (int i = 0; i < 2; i++) manager.OnUpdate();
+		for (int i = 0; i < 2; i++) m_Manager.OnUpdate();
 		Assert.Equal(33.7f, cars[2].transform.position.z, 3);
-		manager.OnUpdate();
+		m_Manager.OnUpdate();
 		Assert.Equal(27.9f, cars[2].transform.position.z, 3);
 
-		Object.Destroy(manager.gameObject);
+		Object.Destroy(m_Manager.gameObject);
 		Assert.All(cars, c => Assert.False(c.activeSelf));
 	}
 
@@ -242,16 +248,13 @@ public class SceneryCarTests : EngineTest
 	[InlineData(enCellDir.West)]
 	public void CarsFaceTheWayTheyDrive(enCellDir direction)
 	{
-		Add<PoolingManager>();
-		CarSceneryObjectManager manager = Add<CarSceneryObjectManager>();
-		manager.CarMeshPrefab = new GameObject("car");
-		manager.OnConstruct(1, new stCell { CellDirection = direction });
+		m_Manager.OnConstruct(1, new stCell { CellDirection = direction });
 		Transform car = PoolChildren()[0].transform;
 
 		EngineHost.Frame(0.5f);
-		manager.OnUpdate();
+		m_Manager.OnUpdate();
 		Vector3 start = car.position;
-		manager.OnUpdate();
+		m_Manager.OnUpdate();
 		Vector3 moved = car.position - start;
 		Vector3 facing = car.rotation * Vector3.forward;
 		Assert.Equal(1f, (moved.x * facing.x + moved.z * facing.z) / moved.magnitude, 3);
