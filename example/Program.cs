@@ -2,7 +2,6 @@
 // second until level "Demo" has loaded. Usage: dotnet run --project example [second-to-click-at]
 using System;
 using System.Globalization;
-using System.IO;
 using UnityEngine;
 
 public static class Program
@@ -15,7 +14,6 @@ public static class Program
 		Screen.width = 640;
 		Screen.height = 960;
 		EngineHost.levels.Add("Demo");
-		EngineHost.resourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		// The first scene, as its inspector would set it up.
 		GameObject preloader = new GameObject("Preloader");
