@@ -85,8 +85,7 @@ public class PlayerData
         get
         {
             // 0.5 is returned only while the key has never been written.
-            float islet = PlayerPrefs.GetFloat("Sensitivity", DefaultSensitivity);
-            return islet;
+            return PlayerPrefs.GetFloat("Sensitivity", DefaultSensitivity);
         }
         set
         {
