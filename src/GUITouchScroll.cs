@@ -449,10 +449,10 @@ public class GUITouchScrollButton
 
     public void DrawMoney(Rect buttonRect)
     {
-        float m_MoneyTextWidth = GUI.skin.label.CalcSize(new GUIContent(AVUtility.NumberWithCommas(MonetaryAmount))).x;
+        float moneyTextWidth = GUI.skin.label.CalcSize(new GUIContent(AVUtility.NumberWithCommas(MonetaryAmount))).x;
         // Right-aligns the price text 25 scaled px inside the row. The coin icon is drawn at 0.75
         // size just left of it.
-        Rect rect = new Rect(buttonRect.x - m_MoneyTextWidth + buttonRect.width - 25 * DrawingSettings.HeightMultiplier, buttonRect.y, m_MoneyTextWidth, 100 * DrawingSettings.HeightMultiplier);
+        Rect rect = new Rect(buttonRect.x - moneyTextWidth + buttonRect.width - 25 * DrawingSettings.HeightMultiplier, buttonRect.y, moneyTextWidth, 100 * DrawingSettings.HeightMultiplier);
 
         GUI.Label(rect, AVUtility.NumberWithCommas(MonetaryAmount));
         float texWidth = UpgradeMoneyIcon.Texture.width * UpgradeMoneyIcon.SizeMultiplier * 0.75f * DrawingSettings.HeightMultiplier;

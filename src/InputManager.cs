@@ -129,11 +129,11 @@ public class InputManager : MonoBehaviour {
 		}
 
 		// Swipes are drained in the order they were queued and raised as events in the same frame.
-		Swipe s2 = GetSwipeData();
-		while (s2 != Swipe.None)
+		Swipe queuedSwipe = GetSwipeData();
+		while (queuedSwipe != Swipe.None)
 		{
-			OnTouchSwipe(s2);
-			s2 = GetSwipeData();
+			OnTouchSwipe(queuedSwipe);
+			queuedSwipe = GetSwipeData();
 		}
 	}
 
