@@ -82,7 +82,7 @@ public class CarSceneryObjectManager : MonoBehaviour
 
 		// Maps Timer 0..1 to an offset of -3..3 along the road, one half of the 6-unit cell
 		// spacing each side of the centre.
-		float offset = car.Timer * 6f - 3f;
+		float offset = car.Timer * GameConstants.CellSpacing - GameConstants.CellSpacing / 2;
 
 		switch(CurrentCell.CellDirection)
 		{
