@@ -16,7 +16,7 @@ public class GUITextureScaleScript : MonoBehaviour
 	private IEnumerator Start ()
 	{
 		// Get component
-		m_Texture = GetComponent(typeof(GUITexture)) as GUITexture;
+		m_Texture = GetComponent<GUITexture>();
 		
 		// Wait until texture is loaded
 		while (m_Texture.texture == null)

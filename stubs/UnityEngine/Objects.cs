@@ -138,7 +138,6 @@ namespace UnityEngine
 		public Animation animation { get { return GetComponent<Animation>(); } }
 
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 
 		internal virtual Component CloneFor(GameObject go)
 		{
