@@ -96,11 +96,9 @@ public class GUITouchScroll : MonoBehaviour
         {
             m_IsTouching = true;
 
-            // DeadZone is 1.0, so this factor leaves the delta unchanged and only TouchMultiplier
+            // DeadZone is 1.0, so that factor leaves the delta unchanged and only TouchMultiplier
             // (1.5) scales it.
-            var multiplier = DeadZone;
-
-            var distanceMoved = (t.deltaPosition.y * multiplier) * TouchMultiplier;
+            var distanceMoved = (t.deltaPosition.y * DeadZone) * TouchMultiplier;
 
             // Each touch event is clamped to plus or minus 45. A 40 px swipe gives 60, which is
             // stored as 45.
